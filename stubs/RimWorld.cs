@@ -39,7 +39,14 @@ public class PawnColumnDef : Def
 {
     public Type workerClass;
     PawnColumnWorker_Checkbox worker;
-    public PawnColumnWorker_Checkbox Worker => worker ??= (PawnColumnWorker_Checkbox)Activator.CreateInstance(workerClass);
+    public PawnColumnWorker_Checkbox Worker
+    {
+        get
+        {
+            if (worker == null) (worker = (PawnColumnWorker_Checkbox)Activator.CreateInstance(workerClass)).def = this;
+            return worker;
+        }
+    }
 }
 
 public abstract class PawnColumnWorker_Checkbox

@@ -9,21 +9,17 @@ public class ModContentPack(string rootDir)
 {
     public readonly List<PawnColumnDef> PawnColumnDefs = [];
 
-    // Once the game has made the mod's class.
+    // After the game makes the mod's class.
     public void LoadContent()
     {
         foreach (var e in Load("Languages/English/Keyed")) Translator.Keyed[e.Name.LocalName] = e.Value;
         foreach (var e in Load("Defs"))
-        {
-            var def = new PawnColumnDef
+            PawnColumnDefs.Add(new PawnColumnDef
             {
                 defName = (string)e.Element("defName"), label = (string)e.Element("label"),
                 workerClass = AppDomain.CurrentDomain.GetAssemblies()
                     .Select(a => a.GetType((string)e.Element("workerClass"))).First(t => t != null)
-            };
-            PawnColumnDefs.Add(def);
-            def.Worker.def = def;
-        }
+            });
     }
 
     IEnumerable<XElement> Load(string folder) =>
