@@ -1,6 +1,4 @@
 using HarmonyLib;
-using LudeonTK;
-using PrisonerManagementPanel_Expanded_Automatic_Subcore_Scanning.ColumnWorker;
 using Verse;
 
 namespace PrisonerManagementPanel_Expanded_Automatic_Subcore_Scanning;

@@ -1,4 +1,3 @@
-using Lomzie.AutomaticSubcoreScanning;
 using PrisonerManagementPanel_Expanded_Automatic_Subcore_Scanning.Utils;
 using RimWorld;
 using UnityEngine;
