@@ -58,9 +58,10 @@ public abstract class PawnColumnWorker_Checkbox
     public virtual void DoCell(Rect rect, Pawn pawn, PawnTable table)
     {
         if (!HasCheckbox(pawn)) return;
-        var value = GetValue(pawn);
+        var oldValue = GetValue(pawn);
+        var value = oldValue;
         Widgets.Checkbox(rect.x, rect.y, ref value);
-        if (value != GetValue(pawn)) SetValue(pawn, value, table);
+        if (value != oldValue) SetValue(pawn, value, table);
     }
 
     protected virtual bool HasCheckbox(Pawn pawn) => true;
